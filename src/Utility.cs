@@ -7,15 +7,19 @@ namespace Telbeno.Lmo.UsaService
     public static class Utility
     {
         /// <summary>
-        /// Shared static state, so concurrent calls to GetServiceEndpointValue overwrite each
-        /// other's document and iterator.
+        /// State kept per thread, so concurrent calls to GetServiceEndpointValue don't overwrite
+        /// each other's document and iterator.
         /// </summary>
+        [ThreadStatic]
         private static XPathNavigator nav;
 
+        [ThreadStatic]
         private static XPathDocument docNav;
 
+        [ThreadStatic]
         private static XPathNodeIterator NodeIter;
 
+        [ThreadStatic]
         private static string strExpression;
 
         public static void LogStart(string operation, DateTime start)
@@ -49,9 +53,13 @@ namespace Telbeno.Lmo.UsaService
             NodeIter = nav.Select(strExpression);
             while (NodeIter.MoveNext())
             {
-                // Runs for every endpoint, so the value from the last endpoint wins; an endpoint
-                // without the attribute gives an empty string and overwrites earlier values.
-                retVal = NodeIter.Current.GetAttribute(elementName, string.Empty);
+                // Runs for every endpoint, so the value from the last endpoint that has the
+                // attribute wins.
+                string value = NodeIter.Current.GetAttribute(elementName, string.Empty);
+                if (value.Length > 0)
+                {
+                    retVal = value;
+                }
             }
 
             return retVal;

@@ -31,7 +31,7 @@ namespace Telbeno.Lmo.UsaService.Tests
 
         [Theory]
         [InlineData("<endpoint address=\"a\" /><endpoint address=\"b\" />", "b")]
-        [InlineData("<endpoint address=\"a\" /><endpoint />", "")]
+        [InlineData("<endpoint address=\"a\" /><endpoint />", "a")]
         [InlineData("", "")]
         public void LastEndpointWins(string endpoints, string expected)
         {
